@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class PlayerHealth : MonoBehaviour
+{
+	private void Start()
+	{
+		GameObject gameObject = GameObject.Find("weapon");
+		Physics2D.IgnoreCollision(gameObject.GetComponent<Collider2D>(), base.GetComponent<Collider2D>());
+	}
+
+	private void OnCollisionEnter2D(Collision2D other)
+	{
+		if (other.gameObject.name == "Enemy")
+		{
+			Debug.Log("Enemy hit");
+			other.gameObject.SendMessage("ApplyDamageE", 1, SendMessageOptions.DontRequireReceiver);
+			other.gameObject.SendMessage("ChangeHealthBare", 1, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+}
