@@ -11,8 +11,10 @@ namespace UnityEngine
     public static class Host
     {
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
+        internal static readonly List<Object> doomed = new List<Object>();
 
-        // One frame: Start for scripts that have not started, Update for all, coroutines, then bodies move by their velocity.
+        // One frame: Start for scripts that have not started, Update for all, coroutines, bodies move by their velocity,
+        // and what was destroyed goes.
         public static void Frame(float deltaTime = 0.02f)
         {
             Time.deltaTime = deltaTime;
@@ -31,6 +33,8 @@ namespace UnityEngine
             {
                 body.transform.position += (Vector3)(body.velocity * deltaTime);
             }
+            foreach (var obj in doomed) Object.Remove(obj);
+            doomed.Clear();
             Input.down.Clear();
             Input.up.Clear();
         }
@@ -69,6 +73,7 @@ namespace UnityEngine
         public static void Reset()
         {
             routines.Clear();
+            doomed.Clear();
             Input.down.Clear();
             Input.held.Clear();
             Input.up.Clear();

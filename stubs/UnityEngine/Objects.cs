@@ -14,12 +14,15 @@ namespace UnityEngine
         // An object tests true while it lives, as in Unity.
         public static implicit operator bool(Object exists) => exists is not null && !exists.destroyed;
 
-        public static void Destroy(Object obj)
+        // As in Unity, the object goes at the end of the frame.
+        public static void Destroy(Object obj) => Host.doomed.Add(obj);
+
+        internal static void Remove(Object obj)
         {
             if (obj is GameObject gameObject)
             {
                 GameObject.live.Remove(gameObject);
-                foreach (var child in gameObject.transform.children.ToArray()) Destroy(child.gameObject);
+                foreach (var child in gameObject.transform.children.ToArray()) Remove(child.gameObject);
                 foreach (var component in gameObject.components) component.destroyed = true;
             }
             else if (obj is Component component)

@@ -25,7 +25,7 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName)
         {
-            foreach (var gameObject in GameObject.live.ToArray()) Object.Destroy(gameObject);
+            foreach (var gameObject in GameObject.live.ToArray()) Object.Remove(gameObject);
             active = new Scene { name = sceneName };
             sceneLoaded?.Invoke(active, LoadSceneMode.Single);
             foreach (var component in GameObject.live.SelectMany(g => g.components).ToList()) Host.Send(component, "OnLevelWasLoaded");
