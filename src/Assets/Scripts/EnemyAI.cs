@@ -83,6 +83,7 @@ public class EnemyAI : MonoBehaviour
         AttackCheck();
         KickCheck();
         PushCheck();
+        HpCheck();
         getPushed();
 
         coolDown -= Time.deltaTime;
