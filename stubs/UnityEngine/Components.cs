@@ -20,8 +20,6 @@ namespace UnityEngine
 
         public void SetBool(string name, bool value) => parameters[name] = value;
 
-        public float GetFloat(string name) => parameters.TryGetValue(name, out var value) && value is float f ? f : 0f;
-
         public bool GetBool(string name) => parameters.TryGetValue(name, out var value) && value is true;
     }
 

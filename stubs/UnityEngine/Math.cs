@@ -32,8 +32,6 @@ namespace UnityEngine
             if (distance == 0f || (maxDistanceDelta >= 0f && distance <= maxDistanceDelta)) return target;
             return current + toTarget * (maxDistanceDelta / distance);
         }
-
-        public override string ToString() => $"({x:F2}, {y:F2})";
     }
 
     public struct Vector3
