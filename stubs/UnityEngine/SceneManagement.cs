@@ -27,6 +27,9 @@ namespace UnityEngine.SceneManagement
         {
             foreach (var gameObject in GameObject.live.ToArray()) Object.Remove(gameObject);
             active = new Scene { name = sceneName };
+            // As in Unity, the loaded scene's scripts first run on the next frame: a key that went down or up before the load is not down or up for them.
+            Input.down.Clear();
+            Input.up.Clear();
             sceneLoaded?.Invoke(active, LoadSceneMode.Single);
             foreach (var component in GameObject.live.SelectMany(g => g.components).ToList()) Host.Send(component, "OnLevelWasLoaded");
         }
