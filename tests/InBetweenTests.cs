@@ -140,7 +140,7 @@ public class InBetweenTests : World
         Host.Frame();
         enemy.playerCurrentHealth = 0f;
         Host.Frame();
-        Assert.Null(GameObject.Find("Enemy").GetComponent<Collisions>());
+        Assert.Null(GameObject.Find("Enemy"));
         Assert.Equal("", SceneManager.GetActiveScene().name);
     }
 

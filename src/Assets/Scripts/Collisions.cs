@@ -54,7 +54,7 @@ public class Collisions : MonoBehaviour
         }
         else
         {
-            Destroy(this);
+            Destroy(this.gameObject);
         }
     }
 }
