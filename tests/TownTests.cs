@@ -57,6 +57,7 @@ public class TownTests : World
 
         Host.Press(KeyCode.F);
         Host.Trigger("OnTriggerStay2D", door.GetComponent<Collider2D>(), player.GetComponent<Collider2D>());
+        Assert.Equal("Blacksmith", SceneManager.GetActiveScene().name);
         Host.Frame();
         Assert.Equal("Blacksmith", SceneManager.GetActiveScene().name);
         Host.Press(KeyCode.F);
