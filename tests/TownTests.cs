@@ -55,8 +55,9 @@ public class TownTests : World
         Host.Trigger("OnTriggerStay2D", door.GetComponent<Collider2D>(), player.GetComponent<Collider2D>());
         Assert.Equal("Town01", SceneManager.GetActiveScene().name);
 
+        // The player stays at the door; F is seen in a frame with no physics step.
         Host.Press(KeyCode.F);
-        Host.Trigger("OnTriggerStay2D", door.GetComponent<Collider2D>(), player.GetComponent<Collider2D>());
+        Host.Frame();
         Assert.Equal("Blacksmith", SceneManager.GetActiveScene().name);
         Host.Frame();
         Assert.Equal("Blacksmith", SceneManager.GetActiveScene().name);

@@ -10,6 +10,7 @@ public class EnterDoor : MonoBehaviour
     //need an index that tells the game where the player needs to be spawned
     public static int spawnPointIndex = 3;
     public Text doorText;
+    private bool playerAtDoor;
 
     //if a new scene has been loaded, do this function
     private void OnLevelWasLoaded()
@@ -69,10 +70,15 @@ public class EnterDoor : MonoBehaviour
         //Make sure that the door used isn't near the spawn
         if (collider.tag == "Player" && spawnPointIndex != 3)
         {
-            //Exert the pressing of F onto the door
-            if (Input.GetKeyDown("f")) {
-                SceneManager.LoadScene(sceneName);
-            }
+            playerAtDoor = true;
+        }
+    }
+
+    private void Update()
+    {
+        //Exert the pressing of F onto the door, each frame, as a key press lasts one frame
+        if (playerAtDoor && Input.GetKeyDown("f")) {
+            SceneManager.LoadScene(sceneName);
         }
     }
 
@@ -83,6 +89,7 @@ public class EnterDoor : MonoBehaviour
         {
             //remove the text for the door
             doorText.text = string.Empty;
+            playerAtDoor = false;
         }
     }
 
