@@ -125,6 +125,13 @@ public class ArenaTests : World
         enemy.transform.position = new Vector3(0.5f, 0f, 0f);
         Host.Frame();
         Assert.Equal(0.52f, enemy.transform.position.x, 4);
+        // With the player on its right, backing off or closing in, it faces right: unturned.
+        foreach (var x in new[] { -0.5f, -5f })
+        {
+            enemy.transform.position = new Vector3(x, 0f, 0f);
+            Host.Frame();
+            Assert.Equal(Quaternion.identity, enemy.transform.rotation);
+        }
 
         // In range, with its own health low, it attacks a weakened player and backs away from a healthy one.
         var ai = enemy.GetComponent<EnemyAI>();

@@ -97,10 +97,11 @@ public class InBetweenTests : World
         new GameObject("Player", typeof(Collider2D)) { tag = "Player" }.transform.position = new Vector3(60f, 0f, 0f);
         new GameObject("HalfWay").transform.position = new Vector3(50f, 0f, 0f);
         var enemy = new GameObject("Enemy", typeof(Animator), typeof(Collider2D), typeof(InBetweenAI));
-        enemy.transform.position = new Vector3(60.5f, 0f, 0f);
+        enemy.transform.position = new Vector3(59.5f, 0f, 0f);
         Host.Trigger("OnTriggerEnter2D", enemy.GetComponent<Collider2D>(), GameObject.Find("Player").GetComponent<Collider2D>());
         Host.Frame();
         Assert.Equal("SandyArena", SceneManager.GetActiveScene().name);
+        Assert.Equal(Quaternion.identity, enemy.transform.rotation);
     }
 
     // A fighter with a health bar, hit by weapons of the given damage.
