@@ -610,7 +610,7 @@ public class EnemyAI : MonoBehaviour
         
         {
             LookRight = true;
-            transform.rotation = new Quaternion(0, 0, 0, 1);
+            transform.rotation = Quaternion.identity;
         }
 
 
@@ -633,7 +633,7 @@ public class EnemyAI : MonoBehaviour
         else if (target.transform.position.x >= transform.position.x)
         {
 
-            transform.rotation = new Quaternion(0, 0, 0, 1);
+            transform.rotation = Quaternion.identity;
         }
     }
 

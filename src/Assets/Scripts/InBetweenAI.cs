@@ -49,7 +49,7 @@ public class InBetweenAI : MonoBehaviour
 
             {
 
-                transform.rotation = new Quaternion(0, 0, 0, 1);
+                transform.rotation = Quaternion.identity;
             }
             if (Vector3.Distance(transform.position, target.position) < 1)
             {
