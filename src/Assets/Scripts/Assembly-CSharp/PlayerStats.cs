@@ -23,30 +23,9 @@ public class PlayerStats : MonoBehaviour
 				PlayerStats.luck += 2;
 			}
 		}
-		Debug.Log(string.Concat(new object[]
-		{
-			"Player Stats:\n\nname: ",
-			PlayerStats.playerName,
-			"\nvit: ",
-			PlayerStats.vitality,
-			"\nstr: ",
-			PlayerStats.strength,
-			"\ndef: ",
-			PlayerStats.defense,
-			"\nagi: ",
-			PlayerStats.agility,
-			"\nluck: ",
-			PlayerStats.luck
-		}));
-		Debug.Log(string.Concat(new object[]
-		{
-			"Bliessings:\noffense: ",
-			PlayerStats.offenseBlessing,
-			"\ndefense: ",
-			PlayerStats.defenseBlessing,
-			"\nluck: ",
-			PlayerStats.luckBlessing
-		}));
+		Debug.Log("Player Stats:\n\nname: " + PlayerStats.playerName +
+			"\nvit: " + PlayerStats.vitality + "\nstr: " + PlayerStats.strength + "\ndef: " + PlayerStats.defense + "\nagi: " + PlayerStats.agility + "\nluck: " + PlayerStats.luck);
+		Debug.Log("Bliessings:\noffense: " + PlayerStats.offenseBlessing + "\ndefense: " + PlayerStats.defenseBlessing + "\nluck: " + PlayerStats.luckBlessing);
 		this.updateWeapon();
 		this.updateShield();
 	}
@@ -75,12 +54,11 @@ public class PlayerStats : MonoBehaviour
 		}
 		yield return new WaitForSeconds(2f);
 		SceneManager.LoadScene("Town01");
-		yield break;
 	}
 
 	public void ApplyDamageP(int damage)
 	{
-		PlayerStats.curHealth -= (float)damage;
+		PlayerStats.curHealth -= damage;
 		if (PlayerStats.curHealth <= 0f)
 		{
 			base.StartCoroutine("waitandload");
@@ -89,42 +67,40 @@ public class PlayerStats : MonoBehaviour
 
 	public void ChangeHealthBarp(int damage)
 	{
-		GameObject gameObject = GameObject.Find("healthbarFullp");
-		float num = gameObject.transform.localScale.x - (float)damage / PlayerStats.maxHealth * 0.3f;
-		gameObject.transform.localScale = new Vector3(num, 0.3f, 1f);
+		GameObject playerHealthBar = GameObject.Find("healthbarFullp");
+		float currentScale = playerHealthBar.transform.localScale.x - damage / PlayerStats.maxHealth * 0.3f;
+		playerHealthBar.transform.localScale = new Vector3(currentScale, 0.3f, 1f);
 		if (PlayerStats.curHealth <= 0f)
 		{
-			gameObject.GetComponent<SpriteRenderer>().enabled = false;
+			playerHealthBar.GetComponent<SpriteRenderer>().enabled = false;
 		}
 	}
 
 	private void updateWeapon()
 	{
-		GameObject gameObject = GameObject.FindWithTag("currentWeapon");
-		SpriteRenderer component = gameObject.GetComponent<SpriteRenderer>();
+		SpriteRenderer spriteRenderer = GameObject.FindWithTag("currentWeapon").GetComponent<SpriteRenderer>();
 		if (PlayerStats.currentWeapon != null)
 		{
-			component.sprite = PlayerStats.currentWeapon.image;
+			spriteRenderer.sprite = PlayerStats.currentWeapon.image;
 		}
 		else
 		{
 			PlayerStats.currentWeapon = this.defaultWeapon;
-			component.sprite = this.defaultWeapon.image;
+			spriteRenderer.sprite = this.defaultWeapon.image;
 		}
 	}
 
 	private void updateShield()
 	{
-		GameObject gameObject = GameObject.FindWithTag("currentShield");
-		SpriteRenderer component = gameObject.GetComponent<SpriteRenderer>();
+		SpriteRenderer spriteRenderer = GameObject.FindWithTag("currentShield").GetComponent<SpriteRenderer>();
 		if (PlayerStats.currentShield != null)
 		{
-			component.sprite = PlayerStats.currentShield.image;
+			spriteRenderer.sprite = PlayerStats.currentShield.image;
 		}
 		else
 		{
 			PlayerStats.currentShield = this.defaultShield;
-			component.sprite = this.defaultShield.image;
+			spriteRenderer.sprite = this.defaultShield.image;
 		}
 	}
 
@@ -168,7 +144,7 @@ public class PlayerStats : MonoBehaviour
 
 	private void setMaxHealth()
 	{
-		PlayerStats.maxHealth = (float)(PlayerStats.vitality * 10);
+		PlayerStats.maxHealth = PlayerStats.vitality * 10;
 		PlayerStats.curHealth = PlayerStats.maxHealth;
 	}
 
