@@ -9,7 +9,7 @@ public class InBetweenCamera : MonoBehaviour
 
 	private void Update()
 	{
-		this.cam.orthographicSize = (float)Screen.height / 80f;
+		this.cam.orthographicSize = Screen.height / 80f;
 		if (this.follow)
 		{
 			base.transform.position = Vector3.Lerp(base.transform.position, this.follow.position, 0.1f) + new Vector3(0f, 0.3f, -10f);

@@ -4,8 +4,8 @@ public class PlayerHealth : MonoBehaviour
 {
 	private void Start()
 	{
-		GameObject gameObject = GameObject.Find("weapon");
-		Physics2D.IgnoreCollision(gameObject.GetComponent<Collider2D>(), base.GetComponent<Collider2D>());
+		GameObject weapon = GameObject.Find("weapon");
+		Physics2D.IgnoreCollision(weapon.GetComponent<Collider2D>(), base.GetComponent<Collider2D>());
 	}
 
 	private void OnCollisionEnter2D(Collision2D other)

@@ -12,12 +12,12 @@ public class RandomPlatforms : MonoBehaviour
 		for (int i = 0; i < this.numPlatforms; i++)
 		{
 			this.ranIndex = UnityEngine.Random.Range(0, 5);
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.platform, new Vector3((float)UnityEngine.Random.Range(-20, 124), (float)this.heights[this.ranIndex], 10f), Quaternion.identity) as GameObject;
+			UnityEngine.Object.Instantiate(this.platform, new Vector3(UnityEngine.Random.Range(-20, 124), (float)this.heights[this.ranIndex], 10f), Quaternion.identity);
 		}
 		for (int j = 0; j < this.numEnemies; j++)
 		{
 			this.ranIndex = UnityEngine.Random.Range(0, 5);
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(this.enemy, new Vector2((float)UnityEngine.Random.Range(-10, 124), (float)this.heights[this.ranIndex]), Quaternion.identity) as GameObject;
+			UnityEngine.Object.Instantiate(this.enemy, new Vector2(UnityEngine.Random.Range(-10, 124), (float)this.heights[this.ranIndex]), Quaternion.identity);
 		}
 	}
 
