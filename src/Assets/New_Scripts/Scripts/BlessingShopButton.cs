@@ -64,11 +64,9 @@ public class BlessingShopButton : MonoBehaviour
     //Function that can be called after updating the blessing to set all the texts
     private void setButton()
     {
-        string tempCost = blessings[blessingNumber].cost.ToString();
-
         blessingName.text = blessings[blessingNumber].blessingName;
         description.text = blessings[blessingNumber].blessingDescription;
-        cost.text = tempCost;
+        cost.text = blessings[blessingNumber].cost.ToString();
         imageDisplay.sprite = blessings[blessingNumber].image;
 
         //If statements checking which blessing has been pressed on already. If so then the button will remain green and the user cannot click on the button again

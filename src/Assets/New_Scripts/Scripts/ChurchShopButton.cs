@@ -64,11 +64,9 @@ public class ChurchShopButton : MonoBehaviour
 
     private void setButton()
     {
-        string tempCost = potions[potionNumber].cost.ToString();
-
         potionName.text = potions[potionNumber].potionName;
         description.text = potions[potionNumber].potionDescription;
-        cost.text = tempCost;
+        cost.text = potions[potionNumber].cost.ToString();
         imageDisplay.sprite = potions[potionNumber].image;
 
 

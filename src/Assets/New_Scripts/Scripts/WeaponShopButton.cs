@@ -96,8 +96,6 @@ public class WeaponShopButton : MonoBehaviour
     //Function that can be called after updating the weapon to set all the texts
     private void setButton()
     {
-        string tempCost = weapons[weaponNumber].cost.ToString();
-
         wepName.text = weapons[weaponNumber].weaponName;
         description.text = weapons[weaponNumber].weaponDescription;
         imageDisplay.sprite = weapons[weaponNumber].image;
