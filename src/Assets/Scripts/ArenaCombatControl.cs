@@ -198,8 +198,7 @@ public class ArenaCombatControl : MonoBehaviour
     }
     private void RotatePlayerZaxis(float horizonal)
     {
-        var rotation = gameObject.transform.rotation;
-        Vector3 player = rotation.eulerAngles;
+        Vector3 eulerAngles = gameObject.transform.rotation.eulerAngles;
 
         Vector3 pos = transform.localPosition;
         if (pos.x < -4 || pos.x > 5)
@@ -209,17 +208,17 @@ public class ArenaCombatControl : MonoBehaviour
         else
         {
 
-            if (player.z > 90)
+            if (eulerAngles.z > 90)
             {
 
-                player.z = Mathf.Clamp(0, 0, 0);
-                transform.rotation = Quaternion.Euler(player);
+                eulerAngles.z = Mathf.Clamp(0, 0, 0);
+                transform.rotation = Quaternion.Euler(eulerAngles);
             }
 
-            if (player.z < -90)
+            if (eulerAngles.z < -90)
             {
-                player.z = Mathf.Clamp(0, 0, 0);
-                transform.rotation = Quaternion.Euler(player);
+                eulerAngles.z = Mathf.Clamp(0, 0, 0);
+                transform.rotation = Quaternion.Euler(eulerAngles);
             }
 
         }

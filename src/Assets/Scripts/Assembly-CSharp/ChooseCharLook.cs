@@ -65,12 +65,9 @@ public class ChooseCharLook : MonoBehaviour
 
 	public void randomAppearance()
 	{
-		int newHead = UnityEngine.Random.Range(1, 2);
-		int newFace = UnityEngine.Random.Range(1, 7);
-		int newLegs = UnityEngine.Random.Range(1, 9);
-		this.curHead = newHead;
-		this.curFace = newFace;
-		this.curLegs = newLegs;
+		this.curHead = UnityEngine.Random.Range(1, 2);
+		this.curFace = UnityEngine.Random.Range(1, 7);
+		this.curLegs = UnityEngine.Random.Range(1, 9);
 		this.updateLooks();
 	}
 
