@@ -76,7 +76,7 @@ public class EnterDoor : MonoBehaviour
 
     private void Update()
     {
-        //Exert the pressing of F onto the door, each frame, as a key press lasts one frame
+        //F is read each frame, as a key press lasts only one frame
         if (playerAtDoor && Input.GetKeyDown("f")) {
             SceneManager.LoadScene(sceneName);
         }
