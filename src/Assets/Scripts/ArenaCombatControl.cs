@@ -34,7 +34,6 @@ public class ArenaCombatControl : MonoBehaviour
     void Update()
     {
         float horizontal = Input.GetAxis("Horizontal");
-        float vertical = Input.GetAxis("Vertical");
         kicked = EnemyAI.isEnemyKicking;
         Movement(horizontal);
         FlipPlayer(horizontal);

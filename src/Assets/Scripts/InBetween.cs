@@ -22,7 +22,6 @@ public class InBetween : MonoBehaviour
     void Update()
     {
         float horizontal = Input.GetAxis("Horizontal");
-        float vertical = Input.GetAxis("Vertical");
         Movement(horizontal);
         FlipPlayer(horizontal);
         RotatePlayerZaxis(horizontal);
